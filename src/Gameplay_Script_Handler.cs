@@ -512,7 +512,8 @@ public class Gameplay_Script_Handler : MonoBehaviour, IGSSInAppPurchases {
 
 
     public void chestBoxHandler() {
-
+        // The result dialog froze time; the chest reveal waits in scaled time, so it resumes here.
+        Time.timeScale = 1;
         if (selectedLevel_Prefs!=1) {
             AmmoCounter.SetActive(false);
             AmmoCounterBg.SetActive(false);

@@ -43,9 +43,9 @@ public class InAppsPreferencesHandler : MonoBehaviour
         {
             StoreButtons[1].GetComponent<Button>().interactable = false;
         }
-        // Locked only when the unlocked level equals the menu's level count exactly. The unlocked
-        // level defaults to 1.
-        if(PlayerPrefs.GetInt(MyGameConstants.unlockedLevelPref, 1)== Menus_Script_Handler.msh.level.Length)
+        // Locked once the unlocked level reaches the menu's level count; beating the last level
+        // raises it one past. The unlocked level defaults to 1.
+        if(PlayerPrefs.GetInt(MyGameConstants.unlockedLevelPref, 1)>= Menus_Script_Handler.msh.level.Length)
         {
             StoreButtons[2].GetComponent<Button>().interactable = false;
         }
