@@ -243,7 +243,7 @@ public static class Scenes
                 AIAlert alert = Make<AIAlert>("AIAlert", root);
                 alert._RFPSenemiesModern = Enumerable.Range(1, 3).Select(i => Make<AI>("AlertEnemy" + i, level.Enemies, false)).ToList();
                 alert._RFPSenemiesModern.ForEach(enemy => enemy.gameObject.AddComponent<TimeScript>());
-                alert.CampanionOnWP = Make<Animation>("CampanionOnWP", root).gameObject;
+                alert.CampanionOnWP = level.CompanionObj = Make<Animation>("CampanionOnWP", root, false).gameObject;
                 alert.CampanionOnWP.AddComponent<SWS.splineMove>();
                 alert.NotifierImageObj = Make<Text>("NotifierImageObj", root, false).gameObject;
                 alert.Timer = Make("Timer", root);

@@ -43,8 +43,8 @@ namespace UnityEngine
         {
             frameCount++;
             Time.deltaTime = FrameSeconds * Time.timeScale;
-            gameTime += (double)FrameSeconds * Time.timeScale;
-            realTime += FrameSeconds;
+            gameTime += 0.02 * Time.timeScale;
+            realTime += 0.02;
             foreach (MonoBehaviour behaviour in Behaviours().Where(b => b.live && !b.started))
             {
                 if (behaviour.live)
