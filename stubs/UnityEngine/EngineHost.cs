@@ -45,9 +45,9 @@ namespace UnityEngine
             Time.deltaTime = FrameSeconds * Time.timeScale;
             gameTime += 0.02 * Time.timeScale;
             realTime += 0.02;
-            foreach (MonoBehaviour behaviour in Behaviours().Where(b => b.live && !b.started))
+            foreach (MonoBehaviour behaviour in Behaviours())
             {
-                if (behaviour.live)
+                if (behaviour.live && !behaviour.started)
                 {
                     behaviour.started = true;
                     Send(behaviour, "Start");
