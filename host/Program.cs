@@ -14,7 +14,15 @@ public static class Program
         string line;
         while ((line = Console.ReadLine()) != null)
         {
-            Run(line);
+            // As the Unity player does, a script's exception is logged and the game goes on.
+            try
+            {
+                Run(line);
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e);
+            }
         }
     }
 
