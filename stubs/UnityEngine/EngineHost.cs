@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class EngineHost
     {
-        public const float FrameSeconds = 0.02f;
+        public const double FrameSeconds = 0.02;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
@@ -42,9 +42,9 @@ namespace UnityEngine
         public static void Frame()
         {
             frameCount++;
-            Time.deltaTime = FrameSeconds * Time.timeScale;
-            gameTime += 0.02 * Time.timeScale;
-            realTime += 0.02;
+            Time.deltaTime = (float)(FrameSeconds * Time.timeScale);
+            gameTime += FrameSeconds * Time.timeScale;
+            realTime += FrameSeconds;
             foreach (MonoBehaviour behaviour in Behaviours())
             {
                 if (behaviour.live && !behaviour.started)
