@@ -39,13 +39,14 @@ public class AIAlert : MonoBehaviour
             }
         }
         // Destroying the trigger makes the wake-up happen once. Any running notifier coroutine on
-        // this object stops with it.
+        // this object stops with it, so its image is hidden here.
+        NotifierImageObj.SetActive(false);
         Destroy(gameObject);
     }
     IEnumerator NotifierImageWait()
     {
-        // Both alert calls reuse this, so a second call within about 3 s can hide the newer
-        // message early.
+        // Both alert calls reuse this, and each stops the one before, so the newer message gets
+        // its full 3 s.
         yield return new WaitForSeconds(0.01f);
         NotifierImageObj.SetActive(true);
         yield return new WaitForSeconds(3.01f);
@@ -57,6 +58,7 @@ public class AIAlert : MonoBehaviour
         // null.
         _RFPSenemiesModern[i].gameObject.SetActive(true);
         NotifierImageObj.GetComponentInChildren<Text>().text = "Clear My Way!Give Cover";
+        StopAllCoroutines();
         StartCoroutine(NotifierImageWait());
         // The int overload excludes the max, so Rand is 0 or 1, giving an even pick between the
         // two waiting poses.
@@ -76,6 +78,7 @@ public class AIAlert : MonoBehaviour
         // The enemy at j must carry a TimeScript, or GetComponent returns null and this throws.
         _RFPSenemiesModern[j].gameObject.GetComponent<TimeScript>().Stop = true;
         NotifierImageObj.GetComponentInChildren<Text>().text = "Nice Shot!Way Cleared.";
+        StopAllCoroutines();
         StartCoroutine(NotifierImageWait());
         CampanionOnWP.GetComponent<Animation>().CrossFade("WalkWithBag");
         CampanionOnWP.GetComponent<splineMove>().Resume();

@@ -346,10 +346,10 @@ public class CAAdnetworkUtils {
 	/// <returns></returns>
 	public static string DecodeFrom64 (string encodedData) {
 
-		// The decoded bytes are read as ASCII, so any byte above 0x7F does not come back as its
-		// original character. Input that is not valid Base64 throws FormatException.
+		// The decoded bytes are read as UTF-8. Input that is not valid Base64 throws
+		// FormatException.
 		byte[] todecode_byte = Convert.FromBase64String(encodedData);
-		string returnValue = Encoding.ASCII.GetString(todecode_byte);
+		string returnValue = Encoding.UTF8.GetString(todecode_byte);
 		return returnValue;
 	}
 

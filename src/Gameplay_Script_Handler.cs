@@ -90,7 +90,7 @@ public class Gameplay_Script_Handler : MonoBehaviour, IGSSInAppPurchases {
         PlayerPrefs.SetInt("ChartBoastPart", 1);
         // The level is only activated when this check passes, but loadScreenDisplay still reads
         // totalLevels[selectedLevel_Prefs] two seconds later either way.
-        if (selectedLevel_Prefs <= totalLevels.Length) {
+        if (selectedLevel_Prefs < totalLevels.Length) {
             loadNextLevel(selectedLevel_Prefs);
         }
         // The loading screen covers the first two seconds. After that, either the objectives or
@@ -333,6 +333,10 @@ public class Gameplay_Script_Handler : MonoBehaviour, IGSSInAppPurchases {
     }
     IEnumerator delayedTimeScaler_Pause() {
         yield return new WaitForSeconds(0.5f);
+        // A resume within the wait has closed the dialog, so the game goes on unfrozen.
+        if (!pause_dailoug.activeSelf) {
+            yield break;
+        }
         // The time scale is set to a tiny positive value instead of 0, so time crawls rather than
         // stopping outright.
         Time.timeScale = 0.0000001f;
@@ -490,7 +494,10 @@ public class Gameplay_Script_Handler : MonoBehaviour, IGSSInAppPurchases {
         // The 1.7 seconds is scaled time, so the result dialog animates before the game freezes
         // and the interstitial is requested.
         yield return new WaitForSeconds(1.7f);
-        Time.timeScale = 0.0000001f;
+        // Next within the wait may have opened the chest, whose reveal needs time running.
+        if (!ChestBox.activeSelf) {
+            Time.timeScale = 0.0000001f;
+        }
 		showAds();
 	}
 

@@ -86,9 +86,9 @@ public class AdTests : GameTest
     }
 
     [Fact]
-    public void DecodeFrom64ReadsAsciiAndRejectsWhatIsNotBase64()
+    public void DecodeFrom64ReadsUtf8AndRejectsWhatIsNotBase64()
     {
-        Assert.Equal("caf??", CAAdnetworkUtils.DecodeFrom64(Convert.ToBase64String(Encoding.UTF8.GetBytes("café"))));
+        Assert.Equal("café", CAAdnetworkUtils.DecodeFrom64(Convert.ToBase64String(Encoding.UTF8.GetBytes("café"))));
         Assert.Throws<FormatException>(() => CAAdnetworkUtils.DecodeFrom64("not base64!"));
     }
 

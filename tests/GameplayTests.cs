@@ -59,6 +59,8 @@ public class GameplayTests : GameTest
         Assert.False(Shown("pause_dailoug"));
         Assert.True(Get<AI>("Enemy1").enabled && Get<AI>("Enemy1").spawned);
         Assert.False(Get<FPSPlayer>("player").paused);
+        Play("click Pause", "click Resume", "wait 0.5");
+        Assert.Equal(1, Time.timeScale);
 
         Play("key Escape");
         Assert.True(Shown("pause_dailoug"));
@@ -144,7 +146,7 @@ public class GameplayTests : GameTest
         StartLevel(2);
         Play("click ObjectivesOk", "click skipButton");
         Kills(2, 3);
-        Play("wait 4", "click Next");
+        Play("wait 2.1", "click Next");
         Assert.Contains("TapToOpen \"New Weapon Available\"", Play("click ChestBoxOpenButton", "look ChestBox"));
         Play("wait 4.7");
         Assert.False(Shown("TapToOpen"));
