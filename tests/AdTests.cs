@@ -5,7 +5,7 @@ using System.Text;
 using SimpleJSON;
 using Xunit;
 
-// Jobs 21 to 24: the ad statistics, the JSON compression, the integrated networks and IsFirst.
+// The ad statistics, the JSON compression, the integrated networks and IsFirst.
 public class AdTests : GameTest
 {
     static AdNetwork Network(AdNetworkName name, PlaceholderName placeholder, bool isFailOver)

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 7 to 15, 19 and 20: a level from its start to its end, its dialogs, purchases and ads.
+// A level from its start to its end, its dialogs, purchases and ads.
 public class GameplayTests : GameTest
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 16 to 18: the skydive of level 1, the companion cutscene of level 2 and the escort of level 3.
+// The skydive of level 1, the companion cutscene of level 2 and the escort of level 3.
 public class LevelTests : GameTest
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 6: the splash, the main menu, the character selection and the store buttons.
+// The splash, the main menu, the character selection and the store buttons.
 public class MenuTests : GameTest
 {
     [Fact]

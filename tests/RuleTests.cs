@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The rules the jobs rest on: the first weapon, unlocking, the reward, the character hint and
+// The rules the game rests on: the first weapon, unlocking, the reward, the character hint and
 // bands, and buying characters.
 public class RuleTests : GameTest
 {
