@@ -96,14 +96,14 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 		// Awake runs even though the object starts hidden, so the static reference is set before
 		// any other script opens this screen.
 		rsh = this;
-		base.gameObject.SetActive(value: false);
+		gameObject.SetActive(false);
 	}
 
 	private void OnEnable()
 	{
 		// The parent canvas is switched to overlay while this screen is open and back to camera
 		// space in OnDisable, so both must stay paired.
-		base.transform.parent.gameObject.GetComponent<Canvas>().renderMode = RenderMode.ScreenSpaceOverlay;
+		transform.parent.gameObject.GetComponent<Canvas>().renderMode = RenderMode.ScreenSpaceOverlay;
 		currentRobot = 0;
 		HideAllRobots();
 		SetTotalCoins();
@@ -120,25 +120,25 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 			buyButton.GetComponent<Image>().sprite = UnlockSprite;
 			buyButton.GetComponent<Image>().SetNativeSize();
 			ConfirmationText.text = "You want to unlock this character?";
-			FreeOfCost.SetActive(value: true);
+			FreeOfCost.SetActive(true);
 			PurchaseText.text = "Character Unlocked!";
 			// During the tutorial only the buy, yes and ok buttons stay usable, which forces the
 			// player through the free unlock.
 			SetButtonInteractAbles(val: false);
-			selectedImage.SetActive(value: false);
-			selectButton.SetActive(value: false);
-			selectedImage.SetActive(value: false);
-			buyButton.SetActive(value: true);
+			selectedImage.SetActive(false);
+			selectButton.SetActive(false);
+			selectedImage.SetActive(false);
+			buyButton.SetActive(true);
 			buyButton.GetComponent<Animation>().Play();
 		}
 	}
 
 	private void OnDisable()
 	{
-		base.transform.parent.gameObject.GetComponent<Canvas>().renderMode = RenderMode.ScreenSpaceCamera;
+		transform.parent.gameObject.GetComponent<Canvas>().renderMode = RenderMode.ScreenSpaceCamera;
 		for (int i = 0; i < robotSprites.Length; i++)
 		{
-			robotSprites[i].SetActive(value: false);
+			robotSprites[i].SetActive(false);
 		}
 	}
 
@@ -157,7 +157,7 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 	{
 		// The index must be in range for robotSprites and every details array; all five arrays
 		// need the same length.
-		robotSprites[index].SetActive(value: true);
+		robotSprites[index].SetActive(true);
 		stamina.fillAmount = staminaDetails[index];
 		health.fillAmount = healthDetails[index];
 		energy.fillAmount = energyDetails[index];
@@ -181,23 +181,23 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 			if (PlayerPrefs.GetInt(MyGameConstants.prev_robot, 0) == index)
 			{
 				print("con--1");
-				selectButton.SetActive(value: true);
-				selectedImage.SetActive(value: true);
-				buyButton.SetActive(value: false);
+				selectButton.SetActive(true);
+				selectedImage.SetActive(true);
+				buyButton.SetActive(false);
 			}
 			else
 			{
 				print("con--2");
-				selectButton.SetActive(value: true);
-				selectedImage.SetActive(value: false);
-				buyButton.SetActive(value: false);
+				selectButton.SetActive(true);
+				selectedImage.SetActive(false);
+				buyButton.SetActive(false);
 			}
 		}
 		else
 		{
-			selectButton.SetActive(value: false);
-			selectedImage.SetActive(value: false);
-			buyButton.SetActive(value: true);
+			selectButton.SetActive(false);
+			selectedImage.SetActive(false);
+			buyButton.SetActive(true);
 		}
 	}
 
@@ -231,8 +231,8 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 		SoundManager_Script._instance.buttonClickSound();
 		MyGameConstants.isWatchVideoLevel = false;
 		MyGameConstants.PlayLevel = false;
-		Menus_Script_Handler.msh.main_menu_screen.SetActive(value: true);
-		base.gameObject.SetActive(value: false);
+		Menus_Script_Handler.msh.main_menu_screen.SetActive(true);
+		gameObject.SetActive(false);
 	}
 
 	public void HideUnlockAllButton()
@@ -241,7 +241,7 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 		// does not reactivate it.
 		if (PlayerPrefs.GetInt(MyGameConstants.robot1, 0) == 1 && PlayerPrefs.GetInt(MyGameConstants.robot2, 0) == 1 && PlayerPrefs.GetInt(MyGameConstants.robot3, 0) == 1)
 		{
-			unloackAllButton.SetActive(value: false);
+			unloackAllButton.SetActive(false);
 		}
 	}
 
@@ -290,17 +290,17 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 
 	private void ManageArrowButtons()
 	{
-		rightArrow.SetActive(value: false);
-		leftArrow.SetActive(value: false);
+		rightArrow.SetActive(false);
+		leftArrow.SetActive(false);
 		// Arrows assume exactly four characters, indexes 0 to 3. Adding a character means changing
 		// these checks and SwitchButtons.
 		if (currentRobot == 0 || currentRobot == 1 || currentRobot == 2)
 		{
-			rightArrow.SetActive(value: true);
+			rightArrow.SetActive(true);
 		}
 		if (currentRobot == 1 || currentRobot == 2 || currentRobot == 3)
 		{
-			leftArrow.SetActive(value: true);
+			leftArrow.SetActive(true);
 		}
 	}
 
@@ -356,14 +356,14 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 	{
 		for (int i = 0; i < robotSprites.Length; i++)
 		{
-			robotSprites[i].SetActive(value: false);
+			robotSprites[i].SetActive(false);
 		}
 	}
 
 	public void BuyClicked()
 	{
 		SoundManager_Script._instance.buttonClickSound();
-		confirmationDialogue.SetActive(value: true);
+		confirmationDialogue.SetActive(true);
 		if (isShowingTutorial)
 		{
 			buyButton.GetComponent<Animation>().Stop();
@@ -374,7 +374,7 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 	public void YesClicked()
 	{
 		SoundManager_Script._instance.buttonClickSound();
-		confirmationDialogue.SetActive(value: false);
+		confirmationDialogue.SetActive(false);
 		// In the tutorial no coins are taken and no owned flag is written; the free unlock only
 		// refreshes the display.
 		if (isShowingTutorial)
@@ -382,7 +382,7 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 			SetTotalCoins();
 			SwitchButtons(currentRobot);
 			HideUnlockAllButton();
-			purchaseSuccessfulDialogue.SetActive(value: true);
+			purchaseSuccessfulDialogue.SetActive(true);
 			yesButton.GetComponent<Animation>().Stop();
 			okButton.GetComponent<Animation>().Play();
 		}
@@ -406,18 +406,18 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 			SetTotalCoins();
 			SwitchButtons(currentRobot);
 			HideUnlockAllButton();
-			purchaseSuccessfulDialogue.SetActive(value: true);
+			purchaseSuccessfulDialogue.SetActive(true);
 		}
 		else
 		{
-			notEnoughCoinsDialogue.SetActive(value: true);
+			notEnoughCoinsDialogue.SetActive(true);
 		}
 	}
 
 	public void NoClicked()
 	{
 		SoundManager_Script._instance.buttonClickSound();
-		confirmationDialogue.SetActive(value: false);
+		confirmationDialogue.SetActive(false);
 	}
 
 	public void OkButtonClicked(bool isNotEnoughCoinsDialogue)
@@ -425,11 +425,11 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 		SoundManager_Script._instance.buttonClickSound();
 		if (isNotEnoughCoinsDialogue)
 		{
-			notEnoughCoinsDialogue.SetActive(value: false);
+			notEnoughCoinsDialogue.SetActive(false);
 		}
 		else
 		{
-			purchaseSuccessfulDialogue.SetActive(value: false);
+			purchaseSuccessfulDialogue.SetActive(false);
 		}
 		// Closing the ok dialog ends the tutorial: buy wording and buttons are restored and the
 		// whole screen is redrawn.
@@ -438,7 +438,7 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 			buyButton.GetComponent<Image>().sprite = BuySprite;
 			buyButton.GetComponent<Image>().SetNativeSize();
 			ConfirmationText.text = "You want to buy this character?";
-			FreeOfCost.SetActive(value: false);
+			FreeOfCost.SetActive(false);
 			PurchaseText.text = "Character Purchased!";
 			SetButtonInteractAbles(val: true);
 			isShowingTutorial = false;

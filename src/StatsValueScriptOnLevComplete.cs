@@ -22,7 +22,7 @@ public class StatsValueScriptOnLevComplete : MonoBehaviour
 		{
 			for (int i = 0; i < Stats.Length; i++)
 			{
-				Stats[i].SetActive(value: true);
+				Stats[i].SetActive(true);
 			}
 			HealthCounter();
 			HeadShotCounter();
