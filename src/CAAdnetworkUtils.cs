@@ -285,37 +285,34 @@ public class CAAdnetworkUtils {
 	public static string CompressJson (string text) {
 
 		// The text is encoded as UTF-8 before it is compressed.
-		byte[] DecTemp = Encoding.UTF8.GetBytes(text);
+		byte[] textBytes = Encoding.UTF8.GetBytes(text);
 
 		// compress
 		MemoryStream ms = new MemoryStream();
 		// The final true leaves ms open after the GZip stream is disposed. Disposing the GZip
 		// stream flushes the last compressed block, so the bytes must be read only after this
 		// block ends.
-		using (GZipStream tempSatrem22 = new GZipStream(ms, CompressionMode.Compress, true)) {
-			tempSatrem22.Write(DecTemp, 0, DecTemp.Length);
+		using (GZipStream zipStream = new GZipStream(ms, CompressionMode.Compress, true)) {
+			zipStream.Write(textBytes, 0, textBytes.Length);
 		}
 
 		// read back the compressed bytes
 		ms.Position = 0;
 		// The output is the full gzip stream, including its header, encoded as Base64.
-		byte[] DecTemp1 = new byte[ms.Length];
-		ms.Read(DecTemp1, 0, DecTemp1.Length);
+		byte[] compressedBytes = new byte[ms.Length];
+		ms.Read(compressedBytes, 0, compressedBytes.Length);
 
 		// convert to string
-		string ConvertedString = Convert.ToBase64String(DecTemp1);
-		return ConvertedString;
+		return Convert.ToBase64String(compressedBytes);
 	}
 
 	// Function to uncompressed the Json string data
-	public static string UnZip (string value1) {
+	public static string UnZip (string value) {
 
 		// convert to string to byte[]
-		byte[] MyBinFileByte = Convert.FromBase64String(value1.Trim());
+		byte[] compressedBytes = Convert.FromBase64String(value.Trim());
 
-		// This variable is never read.
-		int SourcePosition = 0;
-		string UncompStr = String.Empty;
+		string uncompressed = String.Empty;
 
 		// An 8-byte header prefix is written ahead of the payload before decompressing, so the
 		// input is expected to have those leading bytes removed. Output from CompressJson, which
@@ -324,7 +321,7 @@ public class CAAdnetworkUtils {
 
 			// adding to memory stream
 			ms.Write(new byte[] { 0x1F, 0x8B, 0x08, 0x00, 0x00, 0x00, 0x00, 0x00, }, 0, 8);
-			ms.Write(MyBinFileByte, 0, MyBinFileByte.Length);
+			ms.Write(compressedBytes, 0, compressedBytes.Length);
 			ms.Position = 0;
 
 			// read it
@@ -332,11 +329,11 @@ public class CAAdnetworkUtils {
 				// StreamReader detects the encoding from the decompressed bytes and falls back to
 				// UTF-8.
 				using (StreamReader reader = new StreamReader(zs)) {
-					UncompStr = reader.ReadToEnd ();
+					uncompressed = reader.ReadToEnd ();
 				}
 			}
 		}
-		return UncompStr;
+		return uncompressed;
 	}
 
 	/// <summary>
@@ -348,9 +345,8 @@ public class CAAdnetworkUtils {
 
 		// The decoded bytes are read as UTF-8. Input that is not valid Base64 throws
 		// FormatException.
-		byte[] todecode_byte = Convert.FromBase64String(encodedData);
-		string returnValue = Encoding.UTF8.GetString(todecode_byte);
-		return returnValue;
+		byte[] decodedBytes = Convert.FromBase64String(encodedData);
+		return Encoding.UTF8.GetString(decodedBytes);
 	}
 
 	/// <summary>
