@@ -64,7 +64,7 @@ public class Gameplay_Script_Handler : MonoBehaviour, IGSSInAppPurchases {
     [Header("### Boost ###")]
     public Image SimpleImage;
 
-    Coroutine lastRoutine, secondlastRoutine;
+    Coroutine parachuteRoutine, companionRoutine;
 
     [Header("### Hide ###")]
     public bool allowMouseInput = true;
@@ -161,10 +161,10 @@ public class Gameplay_Script_Handler : MonoBehaviour, IGSSInAppPurchases {
         showingPrimaryObjectives = true;
     }
 
-    void initializeObjective_Text(int temp) {
-        // Here temp is a raw index into objectiveTexts, not a level number, and it does not set
-        // showingPrimaryObjectives.
-        objectives.text = objectiveTexts[temp];
+    void initializeObjective_Text(int index) {
+        // Here the index goes straight into objectiveTexts, not as a level number, and it does not
+        // set showingPrimaryObjectives.
+        objectives.text = objectiveTexts[index];
         objective_dailoug.SetActive(true);
     }
 
@@ -172,8 +172,8 @@ public class Gameplay_Script_Handler : MonoBehaviour, IGSSInAppPurchases {
         initializeObjective_Text();
     }
 
-    public void showSecondaryObjectives(int temp) {
-        initializeObjective_Text(temp);
+    public void showSecondaryObjectives(int index) {
+        initializeObjective_Text(index);
     }
 
     public float GetYRotation() {
@@ -228,24 +228,24 @@ public class Gameplay_Script_Handler : MonoBehaviour, IGSSInAppPurchases {
     //Made for Activating the Coroutine of Level 1 's Stuff  While Pausing
 
 
-    public void ParachuteFun(bool corotinechecker) {
+    public void ParachuteFun(bool startScene) {
 
         // This only acts on level 1. On other levels both branches do nothing.
         if (selectedLevel_Prefs == 1) {
-            if (corotinechecker) {
-                lastRoutine = StartCoroutine(totalLevels[selectedLevel_Prefs].GetComponent<LevelModel>().AeroplaneScene());
+            if (startScene) {
+                parachuteRoutine = StartCoroutine(totalLevels[selectedLevel_Prefs].GetComponent<LevelModel>().AeroplaneScene());
             }
             else {
                 // The false branch stops the routine stored by an earlier true call, so true must
                 // come first in the same scene.
-                StopCoroutine(lastRoutine);
-                gsh.ConversationDialogue.SetActive(false);
+                StopCoroutine(parachuteRoutine);
+                ConversationDialogue.SetActive(false);
                 ScreenFader.SetActive(false);
                 totalLevels[selectedLevel_Prefs].GetComponent<LevelModel>().FirstLevelCutScene.SetActive(false);
                 // Clearing isKinematic hands the parachute over to physics once the cutscene is
                 // skipped.
                 ParachuteRigidBody.GetComponent<Rigidbody>().isKinematic = false;
-                gsh.gp_4.SetActive(true);
+                gp_4.SetActive(true);
                 skipButton.SetActive(false);
                 CutsceneAudioHandler.GetComponent<AudioSource>().Stop();
             }
@@ -254,25 +254,25 @@ public class Gameplay_Script_Handler : MonoBehaviour, IGSSInAppPurchases {
         }
     }
 
-    public void ShootingFun(bool secondcorotine) {
+    public void ShootingFun(bool startScene) {
 
         // This only acts on level 2, and follows the same start-then-stop pairing as ParachuteFun,
-        // using secondlastRoutine.
+        // using companionRoutine.
         if (selectedLevel_Prefs == 2) {
-            if (secondcorotine) {
-                secondlastRoutine = StartCoroutine(totalLevels[selectedLevel_Prefs].GetComponent<LevelModel>().CompanionScene());
+            if (startScene) {
+                companionRoutine = StartCoroutine(totalLevels[selectedLevel_Prefs].GetComponent<LevelModel>().CompanionScene());
             }
             else {
-                 StopCoroutine(secondlastRoutine);
+                StopCoroutine(companionRoutine);
                 totalLevels[selectedLevel_Prefs].GetComponent<LevelModel>().cutSceneObj.SetActive(false);
-                gsh.ConversationDialogue.SetActive(false);
-                gsh.CutsceneAudioHandler.GetComponent<AudioSource>().Stop();
-                gsh.show_all_game_play_buttons();
-                gsh.AmmoCounter.SetActive(true);
-                gsh.AmmoCounterBg.SetActive(true);
-                gsh.MiniMap.SetActive(true);
-                gsh.CrossHair.SetActive(true);
-                gsh.skipButton.SetActive(false);
+                ConversationDialogue.SetActive(false);
+                CutsceneAudioHandler.GetComponent<AudioSource>().Stop();
+                show_all_game_play_buttons();
+                AmmoCounter.SetActive(true);
+                AmmoCounterBg.SetActive(true);
+                MiniMap.SetActive(true);
+                CrossHair.SetActive(true);
+                skipButton.SetActive(false);
                 // On level 2 the companion is shown here, which is why Ok_dailoug_pressed leaves
                 // it alone for that level.
                 totalLevels[selectedLevel_Prefs].GetComponent<LevelModel>().CompanionObj.SetActive(true);
@@ -476,7 +476,7 @@ public class Gameplay_Script_Handler : MonoBehaviour, IGSSInAppPurchases {
                 AdsUtility.showBigBanner(BigBannerPosition.Left);
             }
             // LevelRewards is indexed by level number, so level 3 pays LevelRewards[3].
-            LevelRewardCash.GetComponentInChildren<UnityEngine.UI.Text>().text = LevelRewards[selectedLevel_Prefs].ToString();
+            LevelRewardCash.GetComponentInChildren<Text>().text = LevelRewards[selectedLevel_Prefs].ToString();
 
             // The reward is added once per scene, because the guard above blocks any repeat.
             MyGameConstants.SetCash(MyGameConstants.getCash() + LevelRewards[selectedLevel_Prefs]);
