@@ -329,24 +329,24 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 	/// </summary>
 	public void OntoSpecificCharacter()
 	{
-		int num = 0;
+		int steps = 0;
 		if (totalCoins >= 2200 && totalCoins < 3100)
 		{
-			num = 1;
+			steps = 1;
 		}
 		else if (totalCoins >= 3100 && totalCoins < 5000)
 		{
-			num = 2;
+			steps = 2;
 		}
 		else if (totalCoins >= 5000)
 		{
-			num = 3;
+			steps = 3;
 		}
 		else
 		{
-			num = 0;
+			steps = 0;
 		}
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < steps; i++)
 		{
 			ArrowClicked(isLeft: false);
 		}

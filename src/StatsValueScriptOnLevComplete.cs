@@ -34,18 +34,17 @@ public class StatsValueScriptOnLevComplete : MonoBehaviour
 	public void HealthCounter()
 	{
 		// Shows the health bar's fill as a percentage; for example, a fill of 0.75 gives "75 % ".
-		float num = Health.fillAmount * 100f;
-		HealthText.text = num.ToString() + " % ";
+		float healthPercent = Health.fillAmount * 100f;
+		HealthText.text = healthPercent.ToString() + " % ";
 	}
 
 	public void HeadShotCounter()
 	{
-		int num;
-		// Random.Range with integers excludes the maximum, so num2 is 0 to TotalNoEnemies minus 1.
-		// Zero skips the division and shows 0.
-		int num2 = Random.Range(0, Gameplay_Script_Handler.gsh.totalLevels[Gameplay_Script_Handler.gsh.selectedLevel_Prefs].GetComponent<LevelModel>().TotalNoEnemies);
-		num = ((num2 != 0) ? (Gameplay_Script_Handler.gsh.totalLevels[Gameplay_Script_Handler.gsh.selectedLevel_Prefs].GetComponent<LevelModel>().TotalNoEnemies / num2) : 0);
-		HeadShotText.text = num.ToString();
+		// Random.Range with integers excludes the maximum, so divisor is 0 to TotalNoEnemies minus
+		// 1. Zero skips the division and shows 0.
+		int divisor = Random.Range(0, Gameplay_Script_Handler.gsh.totalLevels[Gameplay_Script_Handler.gsh.selectedLevel_Prefs].GetComponent<LevelModel>().TotalNoEnemies);
+		int headShots = divisor != 0 ? Gameplay_Script_Handler.gsh.totalLevels[Gameplay_Script_Handler.gsh.selectedLevel_Prefs].GetComponent<LevelModel>().TotalNoEnemies / divisor : 0;
+		HeadShotText.text = headShots.ToString();
 	}
 
 	public void KillCounter()
@@ -58,7 +57,7 @@ public class StatsValueScriptOnLevComplete : MonoBehaviour
 	public void AccuracyCounter()
 	{
 		// Accuracy is a random number from 62 to 90, because the upper bound is excluded.
-		int num = Random.Range(62, 91);
-		AccuracyText.text = num.ToString() + " % ";
+		int accuracy = Random.Range(62, 91);
+		AccuracyText.text = accuracy.ToString() + " % ";
 	}
 }
