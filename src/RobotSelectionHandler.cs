@@ -107,7 +107,7 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 		currentRobot = 0;
 		HideAllRobots();
 		SetTotalCoins();
-		ShowDetailsofGun(currentRobot);
+		ShowRobotDetails(currentRobot);
 		SwitchButtons(currentRobot);
 		HideUnlockAllButton();
 		ManageArrowButtons();
@@ -153,7 +153,7 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 		watchVideoButton.GetComponent<Button>().interactable = val;
 	}
 
-	private void ShowDetailsofGun(int index)
+	private void ShowRobotDetails(int index)
 	{
 		// The index must be in range for robotSprites and every details array; all five arrays
 		// need the same length.
@@ -167,8 +167,7 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 
 	public void SetTotalCoins()
 	{
-		MyGameConstants.getCash();
-		totalCoins = PlayerPrefs.GetInt(MyGameConstants.cashPref, 0);
+		totalCoins = MyGameConstants.getCash();
 		totalCoinsText.text = totalCoins.ToString();
 	}
 
@@ -248,9 +247,8 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 	public void unlockAllButtonClicked()
 	{
 		SoundManager_Script._instance.buttonClickSound();
-		string purchasePackId = unlockAllLRobots;
-		Debug.Log("Going to Purchase " + purchasePackId);
-		PELDERIXInAppPurchases.PurchaseItem(purchasePackId, this);
+		Debug.Log("Going to Purchase " + unlockAllLRobots);
+		PELDERIXInAppPurchases.PurchaseItem(unlockAllLRobots, this);
 	}
 
 	public void PurchaseSuccessful(string id)
@@ -318,7 +316,7 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 			Debug.Log(currentRobot);
 		}
 		HideAllRobots();
-		ShowDetailsofGun(currentRobot);
+		ShowRobotDetails(currentRobot);
 		SwitchButtons(currentRobot);
 		ManageArrowButtons();
 	}
@@ -445,7 +443,7 @@ public class RobotSelectionHandler : MonoBehaviour, IGSSInAppPurchases, Rewarded
 			okButton.GetComponent<Animation>().Stop();
 			HideAllRobots();
 			SetTotalCoins();
-			ShowDetailsofGun(currentRobot);
+			ShowRobotDetails(currentRobot);
 			SwitchButtons(currentRobot);
 			HideUnlockAllButton();
 			ManageArrowButtons();
